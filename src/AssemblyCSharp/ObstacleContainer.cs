@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+	public class ObstacleContainer : MonoBehaviour
+	{
+		public bool DebugStartOnAwake;
+	}
+}

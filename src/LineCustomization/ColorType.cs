@@ -1,0 +1,9 @@
+namespace LineCustomization
+{
+	public enum ColorType
+	{
+		BACKGROUND,
+		HEAD,
+		SHADOW
+	}
+}

@@ -1,0 +1,5 @@
+public enum QWQ
+{
+	Perspective,
+	Orthographic
+}

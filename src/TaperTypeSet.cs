@@ -1,0 +1,6 @@
+public enum TaperTypeSet
+{
+	ManualClick,
+	TaperTurn,
+	AutoToTaper
+}

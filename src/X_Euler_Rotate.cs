@@ -1,0 +1,40 @@
+using DancingLineAnimations;
+using DG.Tweening;
+using UnityEngine;
+/// <summary>
+/// Rotates X to neweulerx once the song reaches waittime, keeping Y and Z as they are when it
+/// fires.
+/// </summary>
+[System.Serializable]
+[AddComponentMenu("DL Supporter/Animations/Basics/Time/Rotate/RotateXeuler",0)]
+public class X_Euler_Rotate : RotateRewinder
+{
+    public Space space = Space.World;
+    public float neweulerx;
+    public float waittime;
+    public float needtime;
+    MainLine line;
+    void Start()
+    {
+        line = FindObjectOfType<MainLine>();
+        Obj = gameObject;
+        euler = transform.eulerAngles;
+        DLAnimations.RotateRate.Enqueue(GetComponent<RotateRewinder>());
+    }
+    void Update()
+    {
+        if (line.start && line.start_audio.time >= waittime && IsCompleted == false)
+        {
+            if (space == Space.World)
+            {
+                // Y and Z are read from world eulerAngles at fire time, and the local branch reads
+                // them the same way.
+                transform.DORotate(new Vector3(neweulerx, transform.eulerAngles.y,transform.eulerAngles.z), needtime);
+            }
+            else
+                transform.DOLocalRotate(new Vector3(neweulerx, transform.eulerAngles.y, transform.eulerAngles.z), needtime);
+            // One-shot flag; the rotation tween starts only once.
+            IsCompleted = true;
+        }
+    }
+}
