@@ -50,10 +50,9 @@ public class BriefAnimation : MonoBehaviour
 
             for (int i = 0; i < animations.Length; i++)
             {
-                // Checks the last character of the name of animations[aniblast], not
-                // animations[i]; if that name ends in '+', Rewind runs once per animation.
-                if (animations[i].AniName[animations[aniblast].AniName.Length - 1] == '+')
-                    Rewind();
+                // Each brief whose name ends in '+' is undone once, before play.
+                if (animations[i].AniName[animations[i].AniName.Length - 1] == '+')
+                    Rewind(i);
             }
 
             geted = true;
@@ -72,8 +71,8 @@ public class BriefAnimation : MonoBehaviour
     {
         for (int i = 0; i < animations.Length; i++)
         {
-            // Times come from the "SaveClick" keys; a missing key reads as 0.
-            Times[i] = PlayerPrefs.GetFloat("SaveClick" + MenuSettings.NowLevelId + ":" + i);
+            // Times come from the "ClickRecord." keys; a missing key reads as 0.
+            Times[i] = PlayerPrefs.GetFloat("ClickRecord." + MenuSettings.NowLevelId + ":" + i);
         }
 
         for (int i = 0; i < animations.Length; i++)
@@ -181,8 +180,7 @@ public class BriefAnimation : MonoBehaviour
                 break;
 
             case "Scale":
-                // The y and z targets are the current euler angles, not the current scale.
-                animations[aniblast].Obj.transform.DOScale(new Vector3(Args[0], animations[aniblast].Obj.transform.eulerAngles.y, animations[aniblast].Obj.transform.eulerAngles.z), Args[1]);
+                animations[aniblast].Obj.transform.DOScale(new Vector3(Args[0], animations[aniblast].Obj.transform.localScale.y, animations[aniblast].Obj.transform.localScale.z), Args[1]);
                 break;
 
             case "ScaX":
@@ -286,12 +284,12 @@ public class BriefAnimation : MonoBehaviour
     #region Driven Rewinder(Add and 2.x)
     //If you don't use the rewinder,it will be not good at all methods
 
-    public void Rewind()
+    public void Rewind(int i)
     {
             float[] Args = animations[i].args;
-            GameObject ani = animations[aniblast].Obj;
+            GameObject ani = animations[i].Obj;
 
-            switch (animations[aniblast].AniName)
+            switch (animations[i].AniName)
             {
                case "Move+":
                     // Translate and Rotate work in local space by default, while the forward

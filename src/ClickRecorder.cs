@@ -44,8 +44,6 @@ public class ClickRecorder : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0) && SaveClicking)
             {
-                // Counting starts at 1, so key 0 is never written by this recorder.
-                click++;
                 PlayerPrefs.SetFloat("ClickRecord." + MenuSettings.NowLevelId + ":" + click, line.start_audio.time);//地图编号：点击事件数
                 if (Debuging)
                 {
@@ -56,6 +54,7 @@ public class ClickRecorder : MonoBehaviour
                     // The log text is kept only in memory and written once when the app quits.
                     context = context + click.ToString() + " : " + line.start_audio.time + "s\n";
                 }
+                click++;
                 blast++;
             }
         }

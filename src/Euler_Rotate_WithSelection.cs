@@ -23,8 +23,7 @@ public class Euler_Rotate_WithSelection : RotateRewinder
     {
         line = FindObjectOfType<MainLine>();
         Obj = gameObject;
-        // Stores transform.position in the rotation record used for rewinding.
-        euler = transform.position;
+        euler = transform.eulerAngles;
         DLAnimations.RotateRate.Enqueue(GetComponent<RotateRewinder>());
         // Example: with X and Z set, neweuler (90,45,10) and a start rotation of (0,30,0), the
         // target is (90,30,10).

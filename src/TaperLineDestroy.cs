@@ -24,7 +24,7 @@ public class TaperLineDestroy : MonoBehaviour
         if (!line.GetComponent<AutoClicker>().Building)
         {
 
-            if (line.start && Mathf.Abs(line.start_audio.time - PlayerPrefs.GetFloat("SaveClick" + MenuSettings.NowLevelId + ":" + ID)) <= 0.1f)
+            if (line.start && Mathf.Abs(line.start_audio.time - PlayerPrefs.GetFloat("ClickRecord." + MenuSettings.NowLevelId + ":" + ID)) <= 0.1f)
                 {
                     Destroy(gameObject);
                 }
