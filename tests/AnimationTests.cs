@@ -1,17 +1,8 @@
-using System;
-using DG.Tweening;
 using UnityEngine;
 using Xunit;
 
 public class AnimationTests
 {
-    static GameObject Piece<T>(Vector3 position, Action<T> set) where T : Component
-    {
-        var go = Level.Piece(typeof(T).Name, position);
-        set(go.AddComponent<T>());
-        return go;
-    }
-
     [Fact]
     public void PlusBriefsStartUndoneByTheirOwnArgumentsAndEndWherePlaced()
     {
@@ -39,13 +30,13 @@ public class AnimationTests
     public void RewindPutsPiecesBackAsTheyStartedAndLetsThemPlayAgain()
     {
         var line = Level.Build();
-        var moved = Piece<All_Pos_Moving>(new Vector3(1, 1, 5), a => { a.newpos = new Vector3(4, 2, 6); a.waittime = 0.2f; a.needtime = 0.2f; });
-        var turned = Piece<Euler_Rotate_WithSelection>(new Vector3(2, 1, 5), a => { a.neweuler = new Vector3(20, 45, 10); a.waittime = 0.2f; a.needtime = 0.2f; });
+        var moved = Level.Piece<All_Pos_Moving>(new Vector3(1, 1, 5), a => { a.newpos = new Vector3(4, 2, 6); a.waittime = 0.2f; a.needtime = 0.2f; });
+        var turned = Level.Piece<Euler_Rotate_WithSelection>(new Vector3(2, 1, 5), a => { a.neweuler = new Vector3(20, 45, 10); a.waittime = 0.2f; a.needtime = 0.2f; });
         turned.transform.eulerAngles = new Vector3(0, 30, 0);
-        var scaled = Piece<Scaler_Scale_With_Selection>(new Vector3(3, 1, 5), a => { a.newscale = new Vector3(3, 3, 3); a.waittime = 0.2f; a.needtime = 0.2f; });
+        var scaled = Level.Piece<Scaler_Scale_With_Selection>(new Vector3(3, 1, 5), a => { a.newscale = new Vector3(3, 3, 3); a.waittime = 0.2f; a.needtime = 0.2f; });
         scaled.transform.localScale = new Vector3(1, 2, 1);
-        var hidden = Piece<SetActive_False>(new Vector3(4, 1, 5), a => a.waittime = 0.2f);
-        var coloured = Piece<SetGreenColor>(new Vector3(5, 1, 5), a => { a.newGreen = 1; a.waittime = 0.2f; a.needtime = 0.2f; });
+        var hidden = Level.Piece<SetActive_False>(new Vector3(4, 1, 5), a => a.waittime = 0.2f);
+        var coloured = Level.Piece<SetGreenColor>(new Vector3(5, 1, 5), a => { a.newGreen = 1; a.waittime = 0.2f; a.needtime = 0.2f; });
         var rewind = new GameObject("Rewind").AddComponent<AnimationRewind>();
         Level.Tap();
         Engine.Run(0.6f);

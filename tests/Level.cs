@@ -57,6 +57,13 @@ static class Level
         return go;
     }
 
+    public static GameObject Piece<T>(Vector3 position, Action<T> set) where T : Component
+    {
+        var go = Piece(typeof(T).Name, position);
+        set(go.AddComponent<T>());
+        return go;
+    }
+
     public static GameObject Trigger(Vector3 position)
     {
         var go = new GameObject("Trigger");
