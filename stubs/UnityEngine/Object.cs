@@ -126,8 +126,6 @@ namespace UnityEngine
             set => euler = new Vector3(Mathf.Repeat(value.x, 360), Mathf.Repeat(value.y, 360), Mathf.Repeat(value.z, 360));
         }
 
-        public Vector3 localEulerAngles { get => eulerAngles; set => eulerAngles = value; }
-
         public Quaternion rotation { get => Quaternion.Euler(euler); set => euler = value.eulerAngles; }
 
         public void Translate(Vector3 translation) => position += rotation * translation;
