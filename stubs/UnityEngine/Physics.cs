@@ -88,9 +88,9 @@ namespace UnityEngine
                     body.velocity += gravity * dt;
                 Vector3 from = t.position, to = from + body.velocity * dt;
                 float half = Math.Abs(t.localScale.y) / 2;
-                foreach (var ground in solids)
+                foreach (var ground in body.velocity.y > 0 ? new List<Collider>() : solids)
                 {
-                    if (ground.gameObject == body.gameObject || body.velocity.y > 0)
+                    if (ground.gameObject == body.gameObject)
                         continue;
                     bool above = Math.Abs(to.x - ground.transform.position.x) < (ground.Max.x - ground.Min.x + Math.Abs(t.localScale.x)) / 2
                         && Math.Abs(to.z - ground.transform.position.z) < (ground.Max.z - ground.Min.z + Math.Abs(t.localScale.z)) / 2;
