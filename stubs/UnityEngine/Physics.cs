@@ -10,7 +10,7 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
 
-        internal bool Live => enabled && !destroyed && gameObject.activeSelf && gameObject.inScene;
+        internal bool Live => enabled && gameObject.activeSelf;
         internal Vector3 Min => transform.position - Extents;
         internal Vector3 Max => transform.position + Extents;
         Vector3 Extents => new Vector3(Math.Abs(transform.localScale.x), Math.Abs(transform.localScale.y), Math.Abs(transform.localScale.z)) / 2;
@@ -88,9 +88,10 @@ namespace UnityEngine
                     body.velocity += gravity * dt;
                 Vector3 from = t.position, to = from + body.velocity * dt;
                 float half = Math.Abs(t.localScale.y) / 2;
-                foreach (var ground in body.velocity.y > 0 ? new List<Collider>() : solids)
+                bool falling = body.velocity.y <= 0;
+                foreach (var ground in solids)
                 {
-                    if (ground.gameObject == body.gameObject)
+                    if (!falling || ground.gameObject == body.gameObject)
                         continue;
                     bool above = Math.Abs(to.x - ground.transform.position.x) < (ground.Max.x - ground.Min.x + Math.Abs(t.localScale.x)) / 2
                         && Math.Abs(to.z - ground.transform.position.z) < (ground.Max.z - ground.Min.z + Math.Abs(t.localScale.z)) / 2;
