@@ -21,7 +21,7 @@ public class All_Euler_Rotate : RotateRewinder
         Obj = gameObject;
         // Records world Euler angles even when the tween uses local rotation.
         euler = transform.eulerAngles;
-        DLAnimations.RotateRate.Enqueue(GetComponent<RotateRewinder>());
+        DLAnimations.RotateRate.Enqueue(this);
     }
     void Update()
     {

@@ -20,7 +20,7 @@ public class All_Pos_Moving : MoveRewinder
         Obj = gameObject;
         vector = transform.position;
         // Registers this component so a rewind can restore the recorded position.
-        DLAnimations.MoveRate.Enqueue(GetComponent<MoveRewinder>());
+        DLAnimations.MoveRate.Enqueue(this);
     }
     void Update()
     {

@@ -24,7 +24,7 @@ public class Euler_Rotate_WithSelection : RotateRewinder
         line = FindObjectOfType<MainLine>();
         Obj = gameObject;
         euler = transform.eulerAngles;
-        DLAnimations.RotateRate.Enqueue(GetComponent<RotateRewinder>());
+        DLAnimations.RotateRate.Enqueue(this);
         // Example: with X and Z set, neweuler (90,45,10) and a start rotation of (0,30,0), the
         // target is (90,30,10).
         if (X)

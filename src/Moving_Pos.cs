@@ -19,7 +19,7 @@ public class Moving_Pos : MoveRewinder
         line = FindObjectOfType<MainLine>();
         vector = transform.position;
         Obj = gameObject;
-        DLAnimations.MoveRate.Enqueue(GetComponent<MoveRewinder>());
+        DLAnimations.MoveRate.Enqueue(this);
         
     }
     void Update()

@@ -23,7 +23,7 @@ public class Pos_Moving_With_Selection : MoveRewinder
         Obj = gameObject;
         // The start position is stored in world space even when the tween runs in local space.
         vector = transform.position;
-        DLAnimations.MoveRate.Enqueue(GetComponent<MoveRewinder>());
+        DLAnimations.MoveRate.Enqueue(this);
     }
     void Update()
     {

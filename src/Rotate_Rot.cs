@@ -24,7 +24,7 @@ public class Rotate_Rot : RotateRewinder
         line = FindObjectOfType<MainLine>();
         euler = transform.eulerAngles;
         Obj = gameObject;
-        DLAnimations.RotateRate.Enqueue(GetComponent<RotateRewinder>());
+        DLAnimations.RotateRate.Enqueue(this);
     }
 
     void Update()

@@ -21,7 +21,7 @@ public class ScalerScale : ScaleRewinder
         Obj = gameObject;
         // Records localScale, the same property the tween changes.
         scaler = transform.localScale;
-        DLAnimations.ScaleRate.Enqueue(GetComponent<ScaleRewinder>());
+        DLAnimations.ScaleRate.Enqueue(this);
     }
     void Update()
     {
@@ -32,7 +32,7 @@ public class ScalerScale : ScaleRewinder
                 transform.DOScale(newscale, needtime);
             }
             else
-                DOTween.To(() => { return transform.localScale; }, (x) => { transform.localScale = x; }, newscale, needtime);
+                DOTween.To(() => { return transform.localScale; }, (x) => { transform.localScale = x; }, newscale, needtime).SetTarget(transform);
             // One-shot flag; the scale tween starts only once.
             IsCompleted = true;
         }

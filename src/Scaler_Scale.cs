@@ -22,7 +22,7 @@ public class Scaler_Scale : ScaleRewinder
         line = FindObjectOfType<MainLine>();
         Obj = gameObject;
         scaler = transform.localScale;
-        DLAnimations.ScaleRate.Enqueue(GetComponent<ScaleRewinder>());
+        DLAnimations.ScaleRate.Enqueue(this);
     }
 
     void Update()

@@ -23,7 +23,7 @@ public class Scaler_Scale_With_Selection : ScaleRewinder
         line = FindObjectOfType<MainLine>();
         Obj = gameObject;
         scaler = transform.localScale;
-        DLAnimations.ScaleRate.Enqueue(GetComponent<ScaleRewinder>());
+        DLAnimations.ScaleRate.Enqueue(this);
         // Example: with X and Z set, newscale (2,2,2) and a start scale of (1,1,1), the target is
         // (2,1,2).
         if (X)

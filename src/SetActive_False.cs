@@ -15,7 +15,7 @@ public class SetActive_False : SetActiver
         Obj = gameObject;
         ActMode = gameObject.activeSelf;
         line = FindObjectOfType<MainLine>();
-        DLAnimations.SetActRate.Enqueue(GetComponent<SetActiver>());
+        DLAnimations.SetActRate.Enqueue(this);
     }
      void Update()
     {

@@ -18,7 +18,7 @@ public class SetActive_True : SetActiver
         Obj = gameObject;
         ActMode = gameObject.activeSelf;
         line = FindObjectOfType<MainLine>();
-        DLAnimations.SetActRate.Enqueue(GetComponent<SetActiver>());
+        DLAnimations.SetActRate.Enqueue(this);
     }
     void Update()
     {

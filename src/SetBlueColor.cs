@@ -22,15 +22,14 @@ public class SetBlueColor : ColorReWinder
         mat = GetComponent<MeshRenderer>().material;
         Mat = mat;
         Color = mat.color;
-        DLAnimations.SetColorRate.Enqueue(GetComponent<ColorReWinder>());
+        DLAnimations.SetColorRate.Enqueue(this);
     }
     void Update()
     {
         if (line.start && line.start_audio.time >= waittime && IsCompleted == false)
         {
            
-            // The new Color has no alpha argument, so alpha becomes 1 when the tween ends.
-            DOTween.To(() => { return mat.color; }, (x) => { mat.color = x; }, new Color(Mat.color.r, mat.color.g, newBlue), needtime);
+            DOTween.To(() => { return mat.color; }, (x) => { mat.color = x; }, new Color(Mat.color.r, mat.color.g, newBlue, mat.color.a), needtime).SetTarget(this);
             IsCompleted = true;
         }
        

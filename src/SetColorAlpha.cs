@@ -20,14 +20,14 @@ public class SetColorAlpha : ColorReWinder
         mat = GetComponent<MeshRenderer>().material;
         Mat = mat;
         Color = mat.color;
-        DLAnimations.SetColorRate.Enqueue(GetComponent<ColorReWinder>());
+        DLAnimations.SetColorRate.Enqueue(this);
     }
     void Update()
     {
         if (line.start && line.start_audio.time >= waittime && IsCompleted == false)
         {
             // Alpha changes are visible only if the material's shader uses transparency.
-            DOTween.To(() => { return mat.color; }, (x) => { mat.color = x; }, new Color(mat.color.r, mat.color.g, mat.color.b, newAlpha), needtime);
+            DOTween.To(() => { return mat.color; }, (x) => { mat.color = x; }, new Color(mat.color.r, mat.color.g, mat.color.b, newAlpha), needtime).SetTarget(this);
             IsCompleted = true;
         }
         

@@ -21,15 +21,14 @@ public class SetRedColor : ColorReWinder
         mat = GetComponent<MeshRenderer>().material;
         Mat = mat;
         Color = mat.color;
-        DLAnimations.SetColorRate.Enqueue(GetComponent<ColorReWinder>());
+        DLAnimations.SetColorRate.Enqueue(this);
     }
     void Update()
     {
        
         if (line.start && line.start_audio.time >= waittime && IsCompleted == false)
         {
-            // The three-argument Color sets alpha to 1 when the tween ends.
-            DOTween.To(() => { return mat.color; }, (x) => { mat.color = x; }, new Color(newRed, mat.color.g, mat.color.b), needtime);
+            DOTween.To(() => { return mat.color; }, (x) => { mat.color = x; }, new Color(newRed, mat.color.g, mat.color.b, mat.color.a), needtime).SetTarget(this);
             IsCompleted = true;
         }
     }

@@ -29,7 +29,7 @@ public class TestMachine : MonoBehaviour
     public System.Collections.Generic.Stack<GameObject> Testers = new System.Collections.Generic.Stack<GameObject>();
     private MainLine         line;
     private int           blast = 0;
-    private int          lastwatcher;
+    private int          lastwatcher = -1;
     private bool                     Paused;
     private float                     speed;
     private bool                         OK;
@@ -155,8 +155,6 @@ public class TestMachine : MonoBehaviour
         // ToArray lists the stack from top to bottom, so finder counts from the oldest entry.
         // CheckPoint 0 is the oldest of five, at index 4.
         int finder = Testeds.Length-CheckPoint-1;
-        // lastwatcher starts at 0, so the newest tester cannot be highlighted until another one
-        // has been watched.
         if (finder != lastwatcher && Testers.Count > CheckPoint)
         {
             line_camera.transform.position = Testeds[finder].transform.position + new Vector3(0, 10, 10);

@@ -19,7 +19,7 @@ public class X_Euler_Rotate : RotateRewinder
         line = FindObjectOfType<MainLine>();
         Obj = gameObject;
         euler = transform.eulerAngles;
-        DLAnimations.RotateRate.Enqueue(GetComponent<RotateRewinder>());
+        DLAnimations.RotateRate.Enqueue(this);
     }
     void Update()
     {

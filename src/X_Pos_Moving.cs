@@ -20,7 +20,7 @@ public class X_Pos_Moving : MoveRewinder
         // The full position is recorded, so a rewind restores all three axes, not just X.
         vector = transform.position;
         Obj = gameObject;
-        DLAnimations.MoveRate.Enqueue(GetComponent<MoveRewinder>());
+        DLAnimations.MoveRate.Enqueue(this);
     }
     void Update()
     {

@@ -19,7 +19,7 @@ public class Y_Pos_Moving : MoveRewinder
         Obj = gameObject;
         // The world position is recorded for rewinding, whichever space the tween uses.
         vector = transform.position;
-        DLAnimations.MoveRate.Enqueue(this.GetComponent<MoveRewinder>());
+        DLAnimations.MoveRate.Enqueue(this);
     }
     void Update()
     {

@@ -22,7 +22,7 @@ public class Z_Scale_Scaler : ScaleRewinder
         // localScale.
         scaler = transform.lossyScale;
         
-        DLAnimations.ScaleRate.Enqueue(GetComponent<ScaleRewinder>());
+        DLAnimations.ScaleRate.Enqueue(this);
     }
     void Update()
     {
@@ -31,7 +31,7 @@ public class Z_Scale_Scaler : ScaleRewinder
             if (space == Space.World)
                 transform.DOScale(new Vector3(transform.localScale.x, transform.localScale.y, newscalez), needtime);
             else
-                DOTween.To(() => { return transform.localScale; }, (x) => { transform.localScale = x; }, new Vector3(transform.localScale.x, transform.localScale.y, newscalez), needtime);
+                DOTween.To(() => { return transform.localScale; }, (x) => { transform.localScale = x; }, new Vector3(transform.localScale.x, transform.localScale.y, newscalez), needtime).SetTarget(transform);
             // One-shot flag; the scale tween starts only once.
             IsCompleted = true;
         }

@@ -144,6 +144,10 @@ public class LevelToolTests
         Engine.Run(2.5f);
         Assert.Equal(2, machine.Testers.Count);
         var oldest = machine.Testers.Last();
+        // The newest can be watched first.
+        machine.CheckPoint = 1;
+        machine.Watchpoint();
+        Assert.Equal(Color.red, machine.Testers.Peek().GetComponent<MeshRenderer>().material.color);
         machine.CheckPoint = 0;
         machine.Watchpoint();
         Assert.Equal(Color.red, oldest.GetComponent<MeshRenderer>().material.color);

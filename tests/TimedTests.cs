@@ -105,16 +105,18 @@ public class TimedTests
             Timed<SetBlueColor>(a => a.newBlue = 1f),
             Timed<SetColorAlpha>(a => a.newAlpha = 0.5f),
         };
+        foreach (var piece in pieces.Take(3))
+            piece.GetComponent<MeshRenderer>().sharedMaterial.color = new Color(0.2f, 0.4f, 0.6f, 0.5f);
         Color Of(int i) => pieces[i].GetComponent<MeshRenderer>().material.color;
         Plays(t => new Vector3(Of(0).r, Of(0).g, Of(0).b), pieces.Take(1).ToArray(), new Vector3(1, 0.4f, 0.6f));
-        Assert.Equal(new Color(0.2f, 1, 0.6f), Of(1));
-        Assert.Equal(new Color(0.2f, 0.4f, 1), Of(2));
+        Assert.Equal(new Color(0.2f, 1, 0.6f, 0.5f), Of(1));
+        Assert.Equal(new Color(0.2f, 0.4f, 1, 0.5f), Of(2));
         Assert.Equal(new Color(0.2f, 0.4f, 0.6f, 0.5f), Of(3));
         Engine.Quit();
         // Red does not put its colour back unless StartRewind is set.
-        Assert.Equal(new Color(1, 0.4f, 0.6f), Of(0));
-        Assert.Equal(new Color(0.2f, 0.4f, 0.6f), Of(1));
-        Assert.Equal(new Color(0.2f, 0.4f, 0.6f), Of(2));
+        Assert.Equal(new Color(1, 0.4f, 0.6f, 0.5f), Of(0));
+        Assert.Equal(new Color(0.2f, 0.4f, 0.6f, 0.5f), Of(1));
+        Assert.Equal(new Color(0.2f, 0.4f, 0.6f, 0.5f), Of(2));
         Assert.Equal(new Color(0.2f, 0.4f, 0.6f), Of(3));
     }
 

@@ -21,6 +21,13 @@ namespace DG.Tweening
             apply(progress);
             return progress >= 1;
         }
+
+        /// <summary>Gives the tween the target that a kill of that target stops.</summary>
+        public Tweener SetTarget(object target)
+        {
+            this.target = target;
+            return this;
+        }
     }
 
     /// <summary>The MonoBehaviour of its own that advances every tween once a frame.</summary>
