@@ -112,9 +112,10 @@ public class BriefAnimation : MonoBehaviour
 
         string anictext = "";
 
-        // With no space, IndexOf returns -1, so scanning starts at 0 and the name itself is parsed
-        // as a number.
+        // With no space there are no arguments.
         int addindex = animations[i].Brief.IndexOf(' ') + 1;
+        if (addindex == 0)
+            return allargs.ToArray();
 
         for (int j = addindex; j < animations[i].Brief.Length; j++)
         {
@@ -292,37 +293,36 @@ public class BriefAnimation : MonoBehaviour
             switch (animations[i].AniName)
             {
                case "Move+":
-                    // Translate and Rotate work in local space by default, while the forward
-                    // tweens move in world space.
-                    ani.transform.Translate(-new Vector3(Args[0], Args[1], Args[2]));
+                    // The forward tweens work in world space, so the undo does too.
+                    ani.transform.Translate(-new Vector3(Args[0], Args[1], Args[2]), Space.World);
                     break;
 
                 case "MoveX+":
-                    ani.transform.Translate(-Args[0], 0, 0);
+                    ani.transform.Translate(-Args[0], 0, 0, Space.World);
                     break;
 
                 case "MoveY+":
-                    ani.transform.Translate(0, -Args[0], 0);
+                    ani.transform.Translate(0, -Args[0], 0, Space.World);
                     break;
 
                 case "MoveZ+":
-                    ani.transform.Translate(0, 0, -Args[0]);
+                    ani.transform.Translate(0, 0, -Args[0], Space.World);
                     break;
 
                 case "Rot+":
-                    ani.transform.Rotate(-Args[0], -Args[1], -Args[2]);
+                    ani.transform.eulerAngles -= new Vector3(Args[0], Args[1], Args[2]);
                     break;
 
                 case "RotX+":
-                    ani.transform.Rotate(-Args[0], 0, 0);
+                    ani.transform.eulerAngles -= new Vector3(Args[0], 0, 0);
                     break;
 
                 case "RotY+":
-                    ani.transform.Rotate(0, -Args[0], 0);
+                    ani.transform.eulerAngles -= new Vector3(0, Args[0], 0);
                     break;
 
                 case "RotZ+":
-                    ani.transform.Rotate(0, 0, -Args[0]);
+                    ani.transform.eulerAngles -= new Vector3(0, 0, Args[0]);
                     break;
 
                 case "Scale+":

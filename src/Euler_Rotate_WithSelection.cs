@@ -29,13 +29,13 @@ public class Euler_Rotate_WithSelection : RotateRewinder
         // target is (90,30,10).
         if (X)
             aimeuler.x = neweuler.x;
-        else aimeuler.x = transform.eulerAngles.x;
+        else aimeuler.x = space == Space.World ? transform.eulerAngles.x : transform.localEulerAngles.x;
         if (Y)
             aimeuler.y = neweuler.y;
-        else aimeuler.y = transform.eulerAngles.y;
+        else aimeuler.y = space == Space.World ? transform.eulerAngles.y : transform.localEulerAngles.y;
         if (Z)
             aimeuler.z = neweuler.z;
-        else aimeuler.z = transform.eulerAngles.z;
+        else aimeuler.z = space == Space.World ? transform.eulerAngles.z : transform.localEulerAngles.z;
     }
     void Update()
     {

@@ -14,9 +14,8 @@ public class EventMovingPos : MoveRewinder
 
     private void Start()
     {
-        // Translate works in local space by default, while the later DOMove works in world space,
-        // so the two match only when the object is unrotated.
-        transform.Translate(-Addpos);
+        // The offset is in world space, as the later DOMove is.
+        transform.Translate(-Addpos, Space.World);
         Obj = gameObject;
         vector = transform.position;
     }

@@ -15,7 +15,7 @@ public class Moving_Pos : MoveRewinder
     {   
         // The offset is applied before recording the position, so a rewind returns the object to
         // the lowered position.
-        transform.Translate(-AddVector);
+        transform.Translate(-AddVector, Space.World);
         line = FindObjectOfType<MainLine>();
         vector = transform.position;
         Obj = gameObject;

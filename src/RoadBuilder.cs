@@ -40,6 +40,7 @@ public class RoadBuilder : MonoBehaviour
         // clicks are ignored here.
         if ((Usingspace? Input.GetKeyDown(KeyCode.Space):Input.GetMouseButtonDown(0)) && line.start)
         {
+            Roadtail = null;
             for (i = 0; i < Roads.Length; i++)
             {
                 // When a SplitCube is assigned, no road or side cubes are built at all; the
@@ -112,7 +113,7 @@ public class RoadBuilder : MonoBehaviour
 
             // After the loop i equals Roads.Length, so last is clamped to the final entry;
             // Roadtail is the last road built and is null if none was built this tap.
-            if (UsingCross)
+            if (UsingCross && Roadtail)
             {
                 int last = Mathf.Min(i, Roads.Length - 1);
 

@@ -20,7 +20,7 @@ public class Rotate_Rot : RotateRewinder
     {
         // Pre-rotation happens before euler is stored, so a rewind returns to the turned-back
         // pose.
-        transform.Rotate(-AddEuler);
+        transform.eulerAngles -= AddEuler;
         line = FindObjectOfType<MainLine>();
         euler = transform.eulerAngles;
         Obj = gameObject;

@@ -80,11 +80,10 @@ public class TestMachine : MonoBehaviour
                     MakeChecking();
                 }
                 
-                if (Input.GetKeyDown(CheckKey))
+                if (Input.GetKeyDown(CheckKey) && Positions.Count > 0)
                 {
                     // Jumping back uses Peek, so the newest checkpoint stays on the stacks and can
-                    // be returned to again. It needs at least one checkpoint, because Peek throws
-                    // on an empty stack.
+                    // be returned to again.
                     DelTail();
                     line.transform.position = Positions.Peek();
                     line.transform.eulerAngles = Rotations.Peek();
@@ -94,6 +93,9 @@ public class TestMachine : MonoBehaviour
                     line.start_audio.enabled = false;
                     Paused = true;
                     line.Speed = 0f;
+                    // Auto checkpoints stop while paused and are scheduled again after it.
+                    CancelInvoke("MakeChecking");
+                    OK = false;
 
                 }
 

@@ -27,12 +27,11 @@ public class X_Euler_Rotate : RotateRewinder
         {
             if (space == Space.World)
             {
-                // Y and Z are read from world eulerAngles at fire time, and the local branch reads
-                // them the same way.
+                // Y and Z are read at fire time, in the space the tween turns in.
                 transform.DORotate(new Vector3(neweulerx, transform.eulerAngles.y,transform.eulerAngles.z), needtime);
             }
             else
-                transform.DOLocalRotate(new Vector3(neweulerx, transform.eulerAngles.y, transform.eulerAngles.z), needtime);
+                transform.DOLocalRotate(new Vector3(neweulerx, transform.localEulerAngles.y, transform.localEulerAngles.z), needtime);
             // One-shot flag; the rotation tween starts only once.
             IsCompleted = true;
         }

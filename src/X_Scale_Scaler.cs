@@ -19,9 +19,7 @@ public class X_Scale_Scaler : ScaleRewinder
         line = FindObjectOfType<MainLine>();
        
         Obj = gameObject;
-        // Records lossyScale, the world scale including parents, while the tween changes
-        // localScale.
-        scaler = transform.lossyScale;
+        scaler = transform.localScale;
         DLAnimations.ScaleRate.Enqueue(this);
     }
     void Update()

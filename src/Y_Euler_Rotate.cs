@@ -28,12 +28,11 @@ public class Y_Euler_Rotate : RotateRewinder
         {
             if (space == Space.World)
             {
-                // X and Z are read from world eulerAngles at fire time, and the local branch reads
-                // them the same way.
+                // X and Z are read at fire time, in the space the tween turns in.
                 transform.DORotate(new Vector3(transform.eulerAngles.x, neweulery, transform.eulerAngles.z), needtime);
             }
             else
-                transform.DOLocalRotate(new Vector3(transform.eulerAngles.x, neweulery, transform.eulerAngles.z), needtime);
+                transform.DOLocalRotate(new Vector3(transform.localEulerAngles.x, neweulery, transform.localEulerAngles.z), needtime);
             // One-shot flag; the rotation tween starts only once.
             IsCompleted = true;
         }

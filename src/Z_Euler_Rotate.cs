@@ -28,12 +28,11 @@ public class Z_Euler_Rotate : RotateRewinder
         {
             if (space == Space.World)
             {
-                // X and Y are read from world eulerAngles at fire time, and the local branch reads
-                // them the same way.
+                // X and Y are read at fire time, in the space the tween turns in.
                 transform.DORotate(new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, neweulerz), needtime);
             }
             else
-                transform.DOLocalRotate(new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, neweulerz), needtime);
+                transform.DOLocalRotate(new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, neweulerz), needtime);
             // One-shot flag; the rotation tween starts only once.
             IsCompleted = true;
         }

@@ -11,7 +11,9 @@ public class AnimationTests
         PlayerPrefs.SetFloat("ClickRecord.0:1", 1f);
         var riser = Level.Piece("Riser", new Vector3(3, 1, 5));
         var turner = Level.Piece("Turner", new Vector3(-3, 1, 5));
-        turner.transform.eulerAngles = new Vector3(0, 30, 0);
+        // The undo is in world space, whatever the piece's own heading.
+        riser.transform.eulerAngles = new Vector3(0, 0, 90);
+        turner.transform.eulerAngles = new Vector3(0, 30, 20);
         new GameObject("Briefs").AddComponent<BriefAnimation>().animations = new[]
         {
             new Animations { Obj = riser, Brief = "MoveY+ 2 0.25" },
@@ -19,11 +21,11 @@ public class AnimationTests
         };
         Engine.Frame();
         Level.Near(new Vector3(3, -1, 5), riser.transform.position);
-        Level.Near(new Vector3(0, 300, 0), turner.transform.eulerAngles);
+        Level.Near(new Vector3(0, 300, 20), turner.transform.eulerAngles);
         Level.Tap();
         Engine.Run(1.5f);
         Level.Near(new Vector3(3, 1, 5), riser.transform.position);
-        Level.Near(new Vector3(0, 30, 0), turner.transform.eulerAngles);
+        Level.Near(new Vector3(0, 30, 20), turner.transform.eulerAngles);
     }
 
     [Fact]

@@ -57,7 +57,8 @@ public class LevelToolTests
         Level.Near(pieces[0].transform.position + new Vector3(0, -2, 0), roads[0].transform.position);
         Level.Near(new Vector3(4, 2, pieces[0].transform.localScale.z + 3), roads[0].transform.localScale);
 
-        roads = Roads(1, builder => builder.SplitCube = Level.Piece("Split", Vector3.zero, prefab: true));
+        // A tap that builds no road has none to cross.
+        roads = Roads(1, builder => { builder.SplitCube = Level.Piece("Split", Vector3.zero, prefab: true); builder.UsingCross = true; });
         Engine.Run(0.5f);
         Assert.Empty(roads);
         var splits = Level.Named("Split(Clone)");
@@ -107,6 +108,10 @@ public class LevelToolTests
     public void TestMachineTakesTheLineBackToItsNewestCheckpoint()
     {
         var (line, machine) = Machine();
+        // With no checkpoint yet, the check key does nothing.
+        Engine.Press(KeyCode.S);
+        Engine.Frame();
+        Assert.Single(line.Way);
         Engine.Run(0.5f);
         Engine.Press(KeyCode.A);
         Engine.Frame();
@@ -160,6 +165,15 @@ public class LevelToolTests
         // One that has been watched is not watched again.
         machine.Watchpoint();
         Level.Near(Vector3.one, oldest.transform.localScale);
+
+        // None are made while paused at a checkpoint; they go on after the next tap.
+        Engine.Press(KeyCode.S);
+        Engine.Frame();
+        Engine.Run(2);
+        Assert.Equal(2, machine.Testers.Count);
+        Level.Tap();
+        Engine.Run(1.5f);
+        Assert.Equal(3, machine.Testers.Count);
     }
 
     [Fact]
@@ -210,8 +224,8 @@ public class LevelToolTests
         Assert.Equal("Tp", brief.HandleAniname(0));
         Assert.Equal(new[] { -1, 2.5f, 3 }, brief.Handleargs(0));
         Assert.Equal("Startani", brief.HandleAniname(1));
-        // With no arguments the name itself is read as a number; two spaces give an empty one.
-        Assert.Throws<FormatException>(() => brief.Handleargs(1));
+        Assert.Empty(brief.Handleargs(1));
+        // Two spaces give an empty number.
         Assert.Throws<FormatException>(() => brief.Handleargs(2));
     }
 }

@@ -129,11 +129,14 @@ public class TimedTests
         var turner = Level.Piece<Rotate_Rot>(start, a => { a.needtime = 0.25f; a.click = 1; });
         var scaler = Level.Piece<Scaler_Scale>(start, a => { a.needtime = 0.25f; a.click = 1; });
         scaler.transform.localScale = new Vector3(3, 3, 3);
+        // The offsets are in world space, whatever the piece's own heading.
+        mover.transform.eulerAngles = new Vector3(0, 0, 90);
+        turner.transform.eulerAngles = new Vector3(0, 0, 20);
         Engine.Frame();
         Level.Tap();
         Engine.Run(0.45f);
         Level.Near(new Vector3(1, -1, 3), mover.transform.position);
-        Level.Near(new Vector3(0, 270, 0), turner.transform.eulerAngles);
+        Level.Near(new Vector3(0, 270, 20), turner.transform.eulerAngles);
         Level.Near(Vector3.one, scaler.transform.localScale);
         Engine.Run(0.4f);
         Level.Near(start, mover.transform.position);
@@ -147,6 +150,7 @@ public class TimedTests
         Level.Build();
         Level.Trigger(new Vector3(0, 1, 5)).AddComponent<Eventer>().Advice = "gate";
         var gate = Level.Piece<EventMovingPos>(start, a => { a.Advice = "gate"; a.Addpos = new Vector3(0, 2, 0); a.needtime = 0.25f; });
+        gate.transform.eulerAngles = new Vector3(0, 0, 90);
         Level.Tap();
         Engine.Run(0.2f);
         Assert.Equal(0, PlayerPrefs.GetInt("EventBool:gate"));

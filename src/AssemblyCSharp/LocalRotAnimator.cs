@@ -20,11 +20,11 @@ namespace AssemblyCSharp
 		{
 			OnTriggered.AddListener(PlayAnim);
 			
-			// Without an override, the start rotation is captured once here in world space. Later
-			// plays with ADD therefore measure from this pose, not from the current one.
+			// Without an override, the start rotation is captured once here, in the space the tween
+			// turns in. Later plays with ADD therefore measure from this pose, not from the current one.
 			if (!ovverideStartValue)
 			{
-				StartRot = transform.rotation;
+				StartRot = Local ? transform.localRotation : transform.rotation;
 			}
 		}
 		
@@ -33,7 +33,10 @@ namespace AssemblyCSharp
 			// Snapping back first makes every play start from the same pose.
 			if (ovverideStartValue)
 			{
-				transform.rotation = StartRot;
+				if (Local)
+					transform.localRotation = StartRot;
+				else
+					transform.rotation = StartRot;
 			}
 
 			var end = End;
@@ -44,7 +47,7 @@ namespace AssemblyCSharp
 				end += StartRot.eulerAngles;
 			}
 			
-			transform.DORotate(end,duration , RotateMode.Fast).SetEase(ease).OnComplete(() => {
+			(Local ? transform.DOLocalRotate(end, duration, RotateModeValue) : transform.DORotate(end, duration, RotateModeValue)).SetEase(ease).OnComplete(() => {
 				OnComplete?.Invoke();
 			});
 		}

@@ -54,6 +54,8 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, -1);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate);
+
+        public void CancelInvoke(string methodName) => Engine.Cancel(this, methodName);
     }
 
     public class GameObject : Object
@@ -126,11 +128,13 @@ namespace UnityEngine
             set => euler = new Vector3(Mathf.Repeat(value.x, 360), Mathf.Repeat(value.y, 360), Mathf.Repeat(value.z, 360));
         }
 
+        public Vector3 localEulerAngles { get => eulerAngles; set => eulerAngles = value; }
+
         public Quaternion rotation { get => Quaternion.Euler(euler); set => euler = value.eulerAngles; }
 
-        public void Translate(Vector3 translation) => position += rotation * translation;
+        public void Translate(Vector3 translation, Space relativeTo = Space.Self) => position += relativeTo == Space.World ? translation : rotation * translation;
 
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
 
         public void Rotate(Vector3 eulers) => rotation = rotation * Quaternion.Euler(eulers);
 
