@@ -25,17 +25,19 @@ public class Euler_Rotate_WithSelection : RotateRewinder
         Obj = gameObject;
         euler = transform.eulerAngles;
         DLAnimations.RotateRate.Enqueue(this);
+        // Axes not set keep their angles in the space the tween turns in.
+        Vector3 now = space == Space.World ? transform.eulerAngles : transform.localEulerAngles;
         // Example: with X and Z set, neweuler (90,45,10) and a start rotation of (0,30,0), the
         // target is (90,30,10).
         if (X)
             aimeuler.x = neweuler.x;
-        else aimeuler.x = space == Space.World ? transform.eulerAngles.x : transform.localEulerAngles.x;
+        else aimeuler.x = now.x;
         if (Y)
             aimeuler.y = neweuler.y;
-        else aimeuler.y = space == Space.World ? transform.eulerAngles.y : transform.localEulerAngles.y;
+        else aimeuler.y = now.y;
         if (Z)
             aimeuler.z = neweuler.z;
-        else aimeuler.z = space == Space.World ? transform.eulerAngles.z : transform.localEulerAngles.z;
+        else aimeuler.z = now.z;
     }
     void Update()
     {

@@ -136,10 +136,6 @@ namespace UnityEngine
 
         public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
 
-        public void Rotate(Vector3 eulers) => rotation = rotation * Quaternion.Euler(eulers);
-
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-
         public void LookAt(Transform target)
         {
             var d = target.position - position;
