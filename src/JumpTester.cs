@@ -16,25 +16,25 @@ public class JumpTester : MonoBehaviour
     public Material linematerial;
     public bool TesterPreview;
 
-    private LineRenderer line;
-    private MainLine lines;
+    private LineRenderer trace;
+    private MainLine line;
 
     int i = 0;
 
     bool OK;
-    bool isGrounded;
+    bool tookOff;
 
     #region Standard Functions
     void Start ()
     {
-        lines = FindObjectOfType<MainLine>();
+        line = FindObjectOfType<MainLine>();
         if (Tester.gameObject.GetComponent<LineRenderer>() == null)
             Tester.gameObject.AddComponent<LineRenderer>();
-        line = Tester.GetComponent<LineRenderer>();
+        trace = Tester.GetComponent<LineRenderer>();
 
         if (linematerial != null)
-            line.material = linematerial;
-        line.SetWidth(width.x,width.y);
+            trace.material = linematerial;
+        trace.SetWidth(width.x,width.y);
     }
 	
 
@@ -43,14 +43,14 @@ public class JumpTester : MonoBehaviour
         if (OK)
         {
             if(TesterPreview)
-                Tester.transform.position = lines.transform.position;
+                Tester.transform.position = line.transform.position;
              // One point is added per frame, so trace density follows the frame rate.
              i++;
-            if(isGrounded&&lines.isGrounded())
+            if(tookOff&&line.isGrounded())
                 OK = false;
 
-            line.positionCount = i;
-            line.SetPosition(i - 1, lines.transform.position);
+            trace.positionCount = i;
+            trace.SetPosition(i - 1, line.transform.position);
 
         }
     }
@@ -68,7 +68,7 @@ public class JumpTester : MonoBehaviour
 
     void set()
     {
-        isGrounded = true;
+        tookOff = true;
     }
 
     #endregion

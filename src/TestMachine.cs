@@ -123,9 +123,9 @@ public class TestMachine : MonoBehaviour
 
     void DelTail()
     {
-        int Life = line.Way.Count;
+        int count = line.Way.Count;
 
-        for (int i = 0; i <Life; i++)
+        for (int i = 0; i <count; i++)
         {
             Destroy(line.Way.Dequeue());
         }
