@@ -7,10 +7,6 @@ using DancingLineAnimations;
 [AddComponentMenu("DL Supporter/SoftFares/AnimationRewinder")]
 public class AnimationRewind : MonoBehaviour
 {
-    #region Private MainLine
-    private MainLine line;
-    #endregion
-
     #region Rewinders
     MoveRewinder[] Movers;
     SetActiver[] Activers;

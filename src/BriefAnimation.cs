@@ -26,16 +26,12 @@ public class BriefAnimation : MonoBehaviour
 
     #region Private Vars
     int aniblast = 0;
-    int i;
     bool geted = false;
     MainLine line;
-
-    string AllText;
     #endregion
 
     void Start ()
     {
-        i = 0;
         line=FindObjectOfType<MainLine>();
     }
 	

@@ -32,7 +32,6 @@ public class FasterBuilder : MonoBehaviour
     public Dimensions dimensions;
 
     Vector3 Changed;
-    float Tx;
     float Ty;
     float Tz;
 
