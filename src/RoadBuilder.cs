@@ -135,7 +135,7 @@ public class RoadBuilder : MonoBehaviour
 
     void Spliter()
     {
-        GameObject SpliterCube = Instantiate(SplitCube, line.transform.position - new Vector3(0, 1, 0), line.transform.rotation);
+        Instantiate(SplitCube, line.transform.position - new Vector3(0, 1, 0), line.transform.rotation);
     }
 
     void Handler(GameObject Road)

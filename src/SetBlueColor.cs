@@ -29,7 +29,7 @@ public class SetBlueColor : ColorReWinder
         if (line.start && line.start_audio.time >= waittime && IsCompleted == false)
         {
            
-            DOTween.To(() => { return mat.color; }, (x) => { mat.color = x; }, new Color(Mat.color.r, mat.color.g, newBlue, mat.color.a), needtime).SetTarget(this);
+            DOTween.To(() => { return mat.color; }, (x) => { mat.color = x; }, new Color(mat.color.r, mat.color.g, newBlue, mat.color.a), needtime).SetTarget(this);
             IsCompleted = true;
         }
        

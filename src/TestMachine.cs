@@ -20,13 +20,13 @@ public class TestMachine : MonoBehaviour
     [Space(15)]
     public int                 CheckPoint = 0;
     [HideInInspector]
-    public System.Collections.Generic.Stack<Vector3> Positions = new System.Collections.Generic.Stack<Vector3>();
+    public Stack<Vector3> Positions = new Stack<Vector3>();
     [HideInInspector]
-    public System.Collections.Generic.Stack<Vector3> Rotations = new System.Collections.Generic.Stack<Vector3>();
+    public Stack<Vector3> Rotations = new Stack<Vector3>();
     [HideInInspector]
-    public System.Collections.Generic.Stack<float>   MusicTimes= new System.Collections.Generic.Stack<float>();
+    public Stack<float>   MusicTimes= new Stack<float>();
     [HideInInspector]
-    public System.Collections.Generic.Stack<GameObject> Testers = new System.Collections.Generic.Stack<GameObject>();
+    public Stack<GameObject> Testers = new Stack<GameObject>();
     private MainLine         line;
     private int           blast = 0;
     private int          lastwatcher = -1;

@@ -19,7 +19,7 @@ public class Z_Pos_Moving : MoveRewinder
         Obj = gameObject;
         // The world position is recorded for rewinding, whichever space the tween uses.
         vector = transform.position;
-        DancingLineAnimations.DLAnimations.MoveRate.Enqueue(this);
+        DLAnimations.MoveRate.Enqueue(this);
     }
     void Update()
     {
