@@ -66,7 +66,7 @@ public class RoadBuilder : MonoBehaviour
                     {
                         // Point roads ignore the body's stretched scale and sit one unit under the
                         // line's pivot, sized width+1 square; width 2 gives a 3 by 3 piece.
-                        Roadtail.transform.position = line.transform.position - new Vector3(0, 1, 0);
+                        Roadtail.transform.position = line.transform.position - Vector3.up;
                         Roadtail.transform.localScale = new Vector3(Roads[i].width+1, 1,
                             Roads[i].width+1);
                     }
@@ -135,7 +135,7 @@ public class RoadBuilder : MonoBehaviour
 
     void Spliter()
     {
-        Instantiate(SplitCube, line.transform.position - new Vector3(0, 1, 0), line.transform.rotation);
+        Instantiate(SplitCube, line.transform.position - Vector3.up, line.transform.rotation);
     }
 
     void Handler(GameObject Road)

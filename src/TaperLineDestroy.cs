@@ -12,7 +12,7 @@ public class TaperLineDestroy : MonoBehaviour
     void Start ()
     {
         line = FindObjectOfType<MainLine>();
-        transform.localScale = new Vector3(0, 0, 0);
+        transform.localScale = Vector3.zero;
     }
 	
 	void Update ()

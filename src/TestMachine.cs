@@ -183,7 +183,7 @@ public class TestMachine : MonoBehaviour
 
             line_camera.transform.LookAt(Testeds[finder].transform);
             Testeds[finder]. GetComponent<MeshRenderer>().material.color = TesterColor;
-            Testeds[finder].transform.localScale = new Vector3(1, 1, 1);
+            Testeds[finder].transform.localScale = Vector3.one;
             Debug.Log("Delete Succeed");
         }
         else

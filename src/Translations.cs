@@ -5,7 +5,7 @@ using UnityEngine;
 public class Translations : MonoBehaviour
 {
     public GameObject Transporter;
-    public Vector3    Offest     = new Vector3(0,-1,0);
+    public Vector3    Offest     = Vector3.down;
     public float      Perduration= 0.3f;
     public float      TotalTime = 5;
     public bool       Cantail;
