@@ -19,10 +19,6 @@ public class AutoClicker : MonoBehaviour
     public bool UsingTimeAutoPlay = false;
     #endregion
 
-    #region A Void Queue
-    Queue<GameObject> lines = new Queue<GameObject>();
-    #endregion
-
     #region Vars
     int i = 0;
     int timeblast = 0;

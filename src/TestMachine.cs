@@ -28,7 +28,6 @@ public class TestMachine : MonoBehaviour
     [HideInInspector]
     public Stack<GameObject> Testers = new Stack<GameObject>();
     private MainLine         line;
-    private int           blast = 0;
     private int          lastwatcher = -1;
     private bool                     Paused;
     private float                     speed;
@@ -138,7 +137,6 @@ public class TestMachine : MonoBehaviour
         Rotations.Push( line.transform.eulerAngles);
         MusicTimes.Push( line.start_audio.time);
         Testers.Push(Instantiate(Testcube,line.transform.position,line.transform.rotation));
-        blast++;
     }
 
     void DeleteChecking()
@@ -147,7 +145,6 @@ public class TestMachine : MonoBehaviour
         Rotations.Pop();
         MusicTimes.Pop();
         Destroy(Testers.Pop());
-        blast--;
     }
 
     [ContextMenu("ToCheckPoint")]
